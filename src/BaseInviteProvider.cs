@@ -48,7 +48,7 @@ namespace Platform
                 return;
             }
 
-            foreach (var action in _inviteAcceptCallbacks)
+            foreach (var action in _inviteAcceptCallbacks.ToArray())
             {
                 action?.Invoke(token);
             }
@@ -73,7 +73,7 @@ namespace Platform
 
         public void TriggerInviteAcceptCallbackForDebugging(string token)
         {
-            _inviteAcceptCallbacks.ForEach(o => o?.Invoke(token));
+            Array.ForEach(_inviteAcceptCallbacks.ToArray(), o => o?.Invoke(token));
         }
     }
 }

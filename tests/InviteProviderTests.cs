@@ -6,9 +6,6 @@ namespace Platform.Tests
 {
     public class InviteProviderTests
     {
-        /// <summary>
-        /// Plays the game's platform provider: counts its lifecycle and accepts invites on demand.
-        /// </summary>
         private class CountingProvider : BaseInviteProvider
         {
             public int Initialized;
@@ -46,9 +43,12 @@ namespace Platform.Tests
             provider.Initialize();
             var received = new List<string>();
             Action<string> callback = received.Add;
+            void Once(string token) { provider.UnregisterInviteAcceptCallback(Once); }
+            provider.RegisterInviteAcceptCallback(Once);
             provider.RegisterInviteAcceptCallback(callback);
             provider.RegisterInviteAcceptCallback(callback);
             provider.Accept("lobby-1");
+            provider.RegisterInviteAcceptCallback(Once);
             provider.TriggerInviteAcceptCallbackForDebugging("debug-2");
             provider.UnregisterInviteAcceptCallback(callback);
             provider.Accept("lobby-3");
