@@ -19,7 +19,7 @@ namespace Platform
         {
             // The list exists only after Initialize; Register, Unregister and the debugging
             // trigger dereference it, so calling them first throws.
-            _inviteAcceptCallbacks = new List< Action<string>>();
+            _inviteAcceptCallbacks = new List<Action<string>>();
             // The list is created before OnInitialize so a subclass may register or trigger
             // callbacks during its own setup.
             this.OnInitialize();
